@@ -48,7 +48,7 @@ public class collectionScripti : MonoBehaviour {
 			Invoke("changeLevel", 3);
 		}
 		
-		if(col.transform.tag == "enemy") {
+		if(col.transform.tag == "enemy" && this.transform.GetComponent<imuScripti>().isDead == false) {
 			
 			// Setting isDead stops the mouse pull and blocks jumping until the level reloads.
 			this.transform.GetComponent<imuScripti>().isDead = true;
