@@ -38,10 +38,10 @@ public class imuScripti : MonoBehaviour {
 	
 		// Adding 10 on z sets the depth at which the mouse is turned into a world point; only the
 		// direction is kept.
-		Vector3 analysis = (player.position - Camera.main.ScreenToWorldPoint(Input.mousePosition + new Vector3(0,0,10)));
-		analysis = analysis.normalized;
+		Vector3 direction = (player.position - Camera.main.ScreenToWorldPoint(Input.mousePosition + new Vector3(0,0,10)));
+		direction = direction.normalized;
 		
-		playerDraggingPoint.rigidbody2D.AddForce(-analysis*tehoa);
+		playerDraggingPoint.rigidbody2D.AddForce(-direction*tehoa);
 		}
 	}
 }
